@@ -1,0 +1,93 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Timer : MonoBehaviour
+{
+	private float startTime = 0f;
+	private float elapsedTime = 0f;
+	private float pauseTime = 0f;
+	private bool timeStarted = false;
+
+	public void Awake()
+	{
+		guiText.text = FormatTime(0.0f);
+	}
+
+	public void Update()
+	{
+		if(timeStarted)
+		{
+			elapsedTime = Time.time - startTime;
+		}
+		guiText.text = FormatTime(elapsedTime);
+	}
+
+	public string FormatTime(object time)
+    {
+        // The first field is whole minutes: 75.34 s gives 753.4, then 75 s, then "01:15.3". Tenths
+        // are truncated, not rounded.
+        var miliSec = System.Convert.ToSingle(time) * 10;
+        var secDevide = (int)miliSec / 10;
+        var hourDevide = secDevide / 60;
+        var secMod = secDevide % 60;
+        var miliSecMod = (int)(System.Convert.ToSingle(time) * 10 );
+        miliSecMod = miliSecMod % 10;
+        var formatedTime = "";
+        if(hourDevide < 10)
+        {
+            formatedTime = "0" + hourDevide + ":";
+        }else
+        {
+            formatedTime = hourDevide + ":";
+        }
+
+        if(secMod < 10)
+        {
+           formatedTime = formatedTime + "0";
+        }
+        formatedTime = formatedTime + secMod;
+        formatedTime = formatedTime + "." +  miliSecMod;
+
+        return formatedTime;
+    }
+
+	public void StartTimer()
+	{
+		startTime = Time.time;
+		timeStarted = true;
+	}
+
+	public void OnMazeComplete()
+	{
+		timeStarted = false;
+		MainController main = (MainController)GameObject.FindObjectOfType(typeof(MainController));
+		if(main)
+		{
+			// This is measured from the shifted start, so earlier pauses are left out.
+			main.SendMessage("CheckForHighScore", Time.time - startTime);
+		}
+	}
+
+	public void PauseTimer()
+	{
+		if(timeStarted)
+		{
+			pauseTime = Time.time;
+			timeStarted = false;
+		}
+	}
+
+	public void UnPauseTimer()
+	{
+		// A start time of 0 means the clock never started, so resuming before StartTimer does
+		// nothing.
+		if(startTime != 0)
+		{
+			// Moving the start forward by the paused span keeps elapsed time from counting the
+			// pause.
+			startTime = startTime + (Time.time - pauseTime);
+			timeStarted = true;
+		}
+		pauseTime = 0;
+	}
+}
