@@ -110,8 +110,7 @@ public class LevelList : MonoBehaviour {
 	}
 	
 	public void Main (){
-		// Keeps this object alive across scene loads so the tier lists persist. Main is not a
-		// Unity callback, so this runs only if something calls Main.
+		// Keeps this object alive across scene loads so the tier lists persist.
 		DontDestroyOnLoad (this); 
 	}
 }
