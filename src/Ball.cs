@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Boo.Lang.Runtime;
 using UnityEngine;
 
@@ -126,6 +127,28 @@ public partial class Ball : MonoBehaviour
 	{
 		rigidbody.isKinematic = false;
 		rigidbody.velocity = pauseVelocity;
+	}
+
+	/// <summary>
+	/// Holds the frozen ball for waitTime seconds, then lets it go.
+	/// </summary>
+	public IEnumerator WaitToStart()
+	{
+		yield return new WaitForSeconds(waitTime);
+		rigidbody.isKinematic = false;
+	}
+
+	/// <summary>
+	/// Puts the ball back at startPosition, stopped and frozen, at once; the returned WaitToStart
+	/// lets it go again.
+	/// </summary>
+	public IEnumerator Respawn()
+	{
+		transform.position = startPosition;
+		rigidbody.velocity = new Vector3(0, 0, 0);
+		rigidbody.angularVelocity = new Vector3(0, 0, 0);
+		rigidbody.isKinematic = true;
+		return WaitToStart();
 	}
 
 	public void Main()
