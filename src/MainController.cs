@@ -149,6 +149,25 @@ public class MainController : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// LevelList hands each skill's level list here; every level in it gets that skill's default
+	/// times and "COM" names, as ClearHighScores writes them.
+	/// </summary>
+	public void OnClearGentleHighScores(UnityScript.Lang.Array levels) { ClearSkillScores("1", levels, 25, 30, 35, 40, 45); }
+	public void OnClearModerateHighScores(UnityScript.Lang.Array levels) { ClearSkillScores("2", levels, 30, 35, 40, 50, 60); }
+	public void OnClearChallengingHighScores(UnityScript.Lang.Array levels) { ClearSkillScores("3", levels, 45, 50, 60, 70, 80); }
+	public void OnClearInsaneHighScores(UnityScript.Lang.Array levels) { ClearSkillScores("4", levels, 105, 120, 150, 180, 240); }
+	public void OnClearDiabolicalHighScores(UnityScript.Lang.Array levels) { ClearSkillScores("5", levels, 300, 330, 390, 410, 540); }
+	
+	void ClearSkillScores(string skill, UnityScript.Lang.Array levels, params float[] times) {
+		for (i=0; i<levels.length; i++) {
+			for (int slot=1; slot<=5; slot++) {
+				PlayerPrefs.SetFloat("classic_"+skill+"_"+i+"_"+slot+"_time",times[slot-1]);
+				PlayerPrefs.SetString("classic_"+skill+"_"+i+"_"+slot+"_name","COM");
+			}
+		}
+	}
+	
 	public void Update() {
 	}
 	
