@@ -477,10 +477,11 @@ public class MainController : MonoBehaviour
 		controllerLevel.SendMessage("GetDiabolicalLength",this);
 
 		
-		// playCheck is 1 only when the stored playCount is 0 or missing. This value is not saved
-		// back here.
+		// playCheck is 1 only when the stored playCount is 0 or missing. It is saved back as the
+		// new playCount, so later runs see a count above 1.
 		playCheck = PlayerPrefs.GetInt("playCount",0);
 		playCheck = playCheck + 1;
+		PlayerPrefs.SetInt("playCount",playCheck);
 	}
 
 }
