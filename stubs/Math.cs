@@ -131,7 +131,7 @@ namespace UnityEngine
 		static float Wrap(double radians)
 		{
 			float degrees = (float)(radians * 180 / Math.PI);
-			degrees = degrees < 0 ? degrees + 360 : degrees;
+			degrees = degrees <= 0 ? degrees + 360 : degrees;
 			return degrees >= 360 ? degrees - 360 : degrees;
 		}
 
