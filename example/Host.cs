@@ -174,7 +174,7 @@ public static class Host
 		{
 			return whole;
 		}
-		if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float number))
+		if (word.Contains('.') && float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float number))
 		{
 			return number;
 		}
