@@ -107,12 +107,16 @@ public class MenuTests : GameTest
 	[Fact]
 	public void Every_clock_and_table_prints_the_same_MM_SS_t()
 	{
-		var shown = new GameObject("Clocks");
-		foreach (object time in new object[] { 0f, 59.99f, 75.36f, 612.5f })
+		var clocks = new GameObject("Clocks");
+		Timer timer = clocks.AddComponent<Timer>();
+		YourTime yourTime = clocks.AddComponent<YourTime>();
+		BestTime bestTime = clocks.AddComponent<BestTime>();
+		HighScoreTable2 table = clocks.AddComponent<HighScoreTable2>();
+		float[] times = { 0f, 59.99f, 75.36f, 612.5f };
+		string[] texts = { "00:00.0", "00:59.9", "01:15.3", "10:12.5" };
+		for (int i = 0; i < times.Length; i++)
 		{
-			string[] texts = { shown.AddComponent<Timer>().FormatTime(time), shown.AddComponent<YourTime>().FormatTime(time), shown.AddComponent<BestTime>().FormatTime(time), shown.AddComponent<HighScoreTable2>().FormatTime(time) };
-			Assert.All(texts, text => Assert.Equal(texts[0], text));
+			Assert.All(new[] { timer.FormatTime(times[i]), yourTime.FormatTime(times[i]), bestTime.FormatTime(times[i]), table.FormatTime(times[i]) }, text => Assert.Equal(texts[i], text));
 		}
-		Assert.Equal(new[] { "00:00.0", "00:59.9", "01:15.3", "10:12.5" }, new[] { 0f, 59.99f, 75.36f, 612.5f }.Select(t => shown.GetComponent<BestTime>().FormatTime(t)));
 	}
 }
