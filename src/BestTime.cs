@@ -15,7 +15,7 @@ public class BestTime : MonoBehaviour
 		int totalSeconds = (int)(tenthsTotal / 10f);
 		int minutes = totalSeconds / 60;
 		int seconds = totalSeconds % 60;
-		int tenths = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Multiply", time, 10));
+		int tenths = (int)tenthsTotal;
 		tenths %= 10;
 		string text;
 		// Minutes and seconds are padded to two digits, so the layout is always MM:SS.t.

@@ -77,7 +77,7 @@ public class HighScoreTable2 : MonoBehaviour
 		int totalSeconds = (int)(tenthsTotal / 10f);
 		int minutes = totalSeconds / 60;
 		int seconds = totalSeconds % 60;
-		int tenths = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Multiply", time, 10));
+		int tenths = (int)tenthsTotal;
 		tenths %= 10;
 		string text;
 		if (minutes < 10)

@@ -44,18 +44,11 @@ namespace Boo.Lang.Runtime
 		}
 
 		/// <summary>
-		/// Drops the fraction, as a C# cast does.
+		/// Converts through IConvertible, as the language's runtime does, so a fraction is rounded to
+		/// the nearest whole number, not dropped.
 		/// </summary>
 		public static int UnboxInt32(object value)
 		{
-			if (value is float single)
-			{
-				return (int)single;
-			}
-			if (value is double number)
-			{
-				return (int)number;
-			}
 			return Convert.ToInt32(value);
 		}
 

@@ -53,6 +53,9 @@ public class MenuTests : GameTest
 		Assert.Contains("Best: 00:30.0", shown);
 		Assert.Contains("Level 0", Do("click Next"));
 		Assert.Contains("Level 0", Do("click Prev"));
+		var faster = Do("send Main CheckForHighScore 29.96", "click Back", "click Moderate");
+		Assert.Contains("Time1: 00:29.9", faster);
+		Assert.Contains("Best: 00:29.9", faster);
 	}
 
 	[Fact]
