@@ -12,16 +12,16 @@ public class SmoothLookAway : MonoBehaviour {
 		if (target) {
 			if (smooth)
 			{
-				// Look at and dampen the rotation
-				Quaternion rotation = Quaternion.LookRotation(target.position - transform.position);
+				// Look away from the target and dampen the rotation
+				Quaternion rotation = Quaternion.LookRotation(transform.position - target.position);
 			
 				// Turns a fraction of the remaining angle each frame, e.g. 0.016 s × 6 ≈ 0.1.
 				transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 			}
 			else {
 				transform.LookAt(target);
-				// Adds 180 degrees to the pitch after facing the target; the smooth branch has no
-				// such flip.
+				// Adds 180 degrees to the pitch after facing the target, so it faces away as the
+				// smooth branch does, but turned upside down.
 				var newXRotation = 180 + transform.eulerAngles.x;
 
     

@@ -193,13 +193,13 @@ public class MazeTests : GameTest
 	}
 
 	[Fact]
-	public void Camera_turns_toward_the_ball_or_faces_away_and_the_label_keeps_its_angles()
+	public void Camera_faces_away_from_the_ball_by_degrees_or_at_once_and_the_label_keeps_its_angles()
 	{
 		Play("Gentle", "1 Player");
 		Assert.Contains("angles (0.0, 0.0, 0.0)", Show("Camera"));
-		Assert.InRange(Find("Camera").transform.eulerAngles.x, 1f, 10f);
+		Assert.InRange(Find("Camera").transform.eulerAngles.y, 1f, 30f);
 		Do("wait 3", "tilt \"Horizontal Tilt\" 1", "tilt \"Vertical Tilt\" 1", "wait 1");
-		Assert.Contains("angles (42.0, 0.0, 0.0)", Show("Camera"));
+		Assert.Contains("angles (318.0, 180.0, 0.0)", Show("Camera"));
 		Assert.Contains("angles (0.0, 0.0, 0.0)", Show("Label"));
 		Do("send Main AbortLevel", "click \"2 Players\"", "wait 0.1");
 		Assert.Contains("angles (318.0, 180.0, 180.0)", Show("Camera"));
