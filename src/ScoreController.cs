@@ -6,6 +6,7 @@ public class ScoreController : MonoBehaviour
 	public string playertag = "Player";
 	public int pointGoal;
 	private int score = 0;
+	private bool goalReached = false;
 
 
 	public void Update() 
@@ -16,10 +17,10 @@ public class ScoreController : MonoBehaviour
 	public void AddToScore(int points) 
 	{
 		score += points;
-		// Runs on every call once the goal is reached, so later points repeat the clock stop and
-		// goal report.
-		if(score >= pointGoal)
+		// Runs once, on the call that reaches the goal; later points only add to the score.
+		if(score >= pointGoal && !goalReached)
 		{
+			goalReached = true;
 			int player_number = 0;
 			// Checks this object's own tag, not playertag; any other tag reports player 0.
 			if(this.tag == "Player")
