@@ -20,28 +20,28 @@ public class YourTime : MonoBehaviour
     {
         // Gives the same "MM:SS.t" text as the race clock, e.g. 600 s gives "10:00.0". Past 99
         // minutes the first field just gets wider.
-        var miliSec = System.Convert.ToSingle(time) * 10;
-        var secDevide = (int)miliSec / 10;
-        var hourDevide = secDevide / 60;
-        var secMod = secDevide % 60;
-        var miliSecMod = (int)(System.Convert.ToSingle(time) * 10 );
-        miliSecMod = miliSecMod % 10;
-        var formatedTime = "";
-        if(hourDevide < 10)
+        var tenthsTotal = System.Convert.ToSingle(time) * 10;
+        var totalSeconds = (int)tenthsTotal / 10;
+        var minutes = totalSeconds / 60;
+        var seconds = totalSeconds % 60;
+        var tenths = (int)tenthsTotal;
+        tenths = tenths % 10;
+        var text = "";
+        if(minutes < 10)
         {
-            formatedTime = "0" + hourDevide + ":";
+            text = "0" + minutes + ":";
         }else
         {
-            formatedTime = hourDevide + ":";
+            text = minutes + ":";
         }
 
-        if(secMod < 10)
+        if(seconds < 10)
         {
-           formatedTime = formatedTime + "0";
+           text = text + "0";
         }
-        formatedTime = formatedTime + secMod;
-        formatedTime = formatedTime + "." + miliSecMod;
+        text = text + seconds;
+        text = text + "." + tenths;
 
-        return formatedTime;
+        return text;
     }
 }
