@@ -32,7 +32,7 @@ public class MainController : MonoBehaviour
 	
 	int i = 0;
 	GUIAudio guiAudioController;
-	LevelList controllerLevel;
+	LevelList levelList;
 	
 	int playCheck = 0;
 
@@ -240,8 +240,8 @@ public class MainController : MonoBehaviour
 	/// </summary>
 	public void OnGoalReached () {
 		hitEnterPrompt.SetActiveRecursively(true);
-		foreach (Ball item in FindObjectsOfType(typeof(Ball))) {
-			item.SendMessage("PauseBall");
+		foreach (Ball ball in FindObjectsOfType(typeof(Ball))) {
+			ball.SendMessage("PauseBall");
 		}
 		Timer timer = (Timer)FindObjectOfType(typeof(Timer));
 		timer.SendMessage("PauseTimer");
@@ -268,13 +268,13 @@ public class MainController : MonoBehaviour
 	/// becomes 3.
 	/// </summary>
 	public void CheckForHighScore (float playerTime) {
-		float temp = playerTime;
+		float carriedTime = playerTime;
 		player1Time = playerTime;
-		float tempUp;
-		string tempUp2;
+		float displacedTime;
+		string displacedName;
 		// The new entry starts with an empty name. SaveInitials later writes the initials into the
 		// slot that newHighScore points at.
-		string tempName = "";
+		string carriedName = "";
 		
 		float currentTime1 = PlayerPrefs.GetFloat(currentTheme+"_"+currentSkill+"_"+currentLevel+"_1_time");
 		float currentTime2 = PlayerPrefs.GetFloat(currentTheme+"_"+currentSkill+"_"+currentLevel+"_2_time");
@@ -293,59 +293,59 @@ public class MainController : MonoBehaviour
 		newHighScore = 0;
 		// A missing key reads as 0, and no positive time is below 0. Tables must be filled by
 		// ClearHighScores before any time can qualify.
-		if (temp < currentTime1) {
-			tempUp = currentTime1;
-			currentTime1 = temp;
-			temp = tempUp;
-			tempUp2 = currentHolder1;
-			currentHolder1 = tempName;
-			tempName = tempUp2;
+		if (carriedTime < currentTime1) {
+			displacedTime = currentTime1;
+			currentTime1 = carriedTime;
+			carriedTime = displacedTime;
+			displacedName = currentHolder1;
+			currentHolder1 = carriedName;
+			carriedName = displacedName;
 			if (newHighScore == 0) { newHighScore = 1; }
 		}
 		// Every slot is written back whether or not it changed. The entry pushed out of slot 5 is
 		// dropped.
 		PlayerPrefs.SetFloat(currentTheme+"_"+currentSkill+"_"+currentLevel+"_1_time",currentTime1);
 		PlayerPrefs.SetString(currentTheme+"_"+currentSkill+"_"+currentLevel+"_1_name",currentHolder1);
-		if (temp < currentTime2) {
-			tempUp = currentTime2;
-			currentTime2 = temp;
-			temp = tempUp;
-			tempUp2 = currentHolder2;
-			currentHolder2 = tempName;
-			tempName = tempUp2;
+		if (carriedTime < currentTime2) {
+			displacedTime = currentTime2;
+			currentTime2 = carriedTime;
+			carriedTime = displacedTime;
+			displacedName = currentHolder2;
+			currentHolder2 = carriedName;
+			carriedName = displacedName;
 			if (newHighScore == 0) { newHighScore = 2; }
 		}
 		PlayerPrefs.SetFloat(currentTheme+"_"+currentSkill+"_"+currentLevel+"_2_time",currentTime2);
 		PlayerPrefs.SetString(currentTheme+"_"+currentSkill+"_"+currentLevel+"_2_name",currentHolder2);
-		if (temp < currentTime3) {
-			tempUp = currentTime3;
-			currentTime3 = temp;
-			temp = tempUp;
-			tempUp2 = currentHolder3;
-			currentHolder3 = tempName;
-			tempName = tempUp2;
+		if (carriedTime < currentTime3) {
+			displacedTime = currentTime3;
+			currentTime3 = carriedTime;
+			carriedTime = displacedTime;
+			displacedName = currentHolder3;
+			currentHolder3 = carriedName;
+			carriedName = displacedName;
 			if (newHighScore == 0) { newHighScore = 3; }
 		}
 		PlayerPrefs.SetFloat(currentTheme+"_"+currentSkill+"_"+currentLevel+"_3_time",currentTime3);
 		PlayerPrefs.SetString(currentTheme+"_"+currentSkill+"_"+currentLevel+"_3_name",currentHolder3);
-		if (temp < currentTime4) {
-			tempUp = currentTime4;
-			currentTime4 = temp;
-			temp = tempUp;
-			tempUp2 = currentHolder4;
-			currentHolder4 = tempName;
-			tempName = tempUp2;
+		if (carriedTime < currentTime4) {
+			displacedTime = currentTime4;
+			currentTime4 = carriedTime;
+			carriedTime = displacedTime;
+			displacedName = currentHolder4;
+			currentHolder4 = carriedName;
+			carriedName = displacedName;
 			if (newHighScore == 0) { newHighScore = 4; }
 		}
 		PlayerPrefs.SetFloat(currentTheme+"_"+currentSkill+"_"+currentLevel+"_4_time",currentTime4);
 		PlayerPrefs.SetString(currentTheme+"_"+currentSkill+"_"+currentLevel+"_4_name",currentHolder4);
-		if (temp < currentTime5) {
-			tempUp = currentTime5;
-			currentTime5 = temp;
-			temp = tempUp;
-			tempUp2 = currentHolder5;
-			currentHolder5 = tempName;
-			tempName = tempUp2;
+		if (carriedTime < currentTime5) {
+			displacedTime = currentTime5;
+			currentTime5 = carriedTime;
+			carriedTime = displacedTime;
+			displacedName = currentHolder5;
+			currentHolder5 = carriedName;
+			carriedName = displacedName;
 			if (newHighScore == 0) { newHighScore = 5; }
 		}
 		PlayerPrefs.SetFloat(currentTheme+"_"+currentSkill+"_"+currentLevel+"_5_time",currentTime5);
@@ -390,8 +390,8 @@ public class MainController : MonoBehaviour
 		Screen.showCursor = true;
 		abortMenu.SetActiveRecursively(true);
 		guiAudioController.SendMessage("PlayGUIPause");
-		foreach (Ball In2 in FindObjectsOfType(typeof(Ball))) {
-			In2.SendMessage("PauseBall");
+		foreach (Ball ball in FindObjectsOfType(typeof(Ball))) {
+			ball.SendMessage("PauseBall");
 		}
 		Timer timer = (Timer)FindObjectOfType(typeof(Timer));
 		timer.SendMessage("PauseTimer");
@@ -402,8 +402,8 @@ public class MainController : MonoBehaviour
 	public void UnPause() {
 		Screen.showCursor = false;
 		abortMenu.SetActiveRecursively(false);
-		foreach (Ball In2 in FindObjectsOfType(typeof(Ball))) {
-			In2.SendMessage("UnPauseBall");
+		foreach (Ball ball in FindObjectsOfType(typeof(Ball))) {
+			ball.SendMessage("UnPauseBall");
 		}
 		Timer timer = (Timer)FindObjectOfType(typeof(Timer));
 		timer.SendMessage("UnPauseTimer");
@@ -467,14 +467,14 @@ public class MainController : MonoBehaviour
 		clearTimesMenu.SetActiveRecursively(false);
 		hitEnterPrompt.SetActiveRecursively(false);
 		guiAudioController = (GUIAudio)FindObjectOfType(typeof(GUIAudio));
-		controllerLevel = (LevelList)FindObjectOfType(typeof(LevelList));
+		levelList = (LevelList)FindObjectOfType(typeof(LevelList));
 		// LevelList answers each of these requests by calling back the matching On...Length
 		// method. The lengths are needed by ClearHighScores and by the level wrap-around.
-		controllerLevel.SendMessage("GetGentleLength",this);
-		controllerLevel.SendMessage("GetModerateLength",this);
-		controllerLevel.SendMessage("GetChallengingLength",this);
-		controllerLevel.SendMessage("GetInsaneLength",this);
-		controllerLevel.SendMessage("GetDiabolicalLength",this);
+		levelList.SendMessage("GetGentleLength",this);
+		levelList.SendMessage("GetModerateLength",this);
+		levelList.SendMessage("GetChallengingLength",this);
+		levelList.SendMessage("GetInsaneLength",this);
+		levelList.SendMessage("GetDiabolicalLength",this);
 
 		
 		// playCheck is 1 only when the stored playCount is 0 or missing. It is saved back as the
