@@ -42,11 +42,11 @@ public partial class Ball : MonoBehaviour
 		// This check runs every frame while the ball stays below the limit, not once per fall.
 		if (transform.position.y < deathAltitude)
 		{
-			if ((bool)audio && (bool)deathSound)
+			if (audio && deathSound)
 			{
 				// Looping is turned off so a rolling loop does not keep sounding after the fall.
 				audio.loop = false;
-				if ((bool)guiAudioController)
+				if (guiAudioController)
 				{
 					guiAudioController.SendMessage("PlayGUIOneShot", deathSound);
 				}
@@ -65,7 +65,7 @@ public partial class Ball : MonoBehaviour
 		// light knock, and anything softer counts as rolling.
 		if (!(verticalImpact.magnitude < 0.3f))
 		{
-			if ((bool)audio && (bool)floorImpactSound)
+			if (audio && floorImpactSound)
 			{
 				audio.loop = false;
 				audio.volume = 1f;
@@ -74,14 +74,14 @@ public partial class Ball : MonoBehaviour
 		}
 		else if (normalImpact.magnitude > 0.1f)
 		{
-			if ((bool)audio && (bool)lightImpactSound)
+			if (audio && lightImpactSound)
 			{
 				audio.loop = false;
 				audio.volume = 0.1f;
 				audio.PlayOneShot(lightImpactSound);
 			}
 		}
-		else if ((bool)audio && (bool)rollingSound)
+		else if (audio && rollingSound)
 		{
 			// The rolling loop starts silent; OnCollisionStay raises the volume from the spin
 			// speed.
@@ -103,7 +103,7 @@ public partial class Ball : MonoBehaviour
 			// Example: an angular speed of 10 gives 10/20 = 0.5, clamped to 0..1, then times 3 =
 			// 1.5.
 			rollVolume = rigidbody.angularVelocity.magnitude / 20;
-			if ((bool)audio)
+			if (audio)
 			{
 				audio.volume = Mathf.Clamp(rollVolume, 0f, 1f) * 3;
 			}

@@ -21,7 +21,7 @@ public class ButtonAction : MonoBehaviour
 
 	public void OnMouseDown()
 	{
-		if ((bool)audio)
+		if (audio)
 		{
 			// A button carrying an AudioSource is treated as a cancel button for the click sound.
 			guiAudioController.SendMessage("PlayGUICancelButton");

@@ -54,10 +54,10 @@ public class Control : MonoBehaviour
 		}
 		// (180, 360-maxAngle) is a tilt past the negative limit. With maxAngle 15, a reading of
 		// 340 becomes 345.
-		if (transform.localEulerAngles.z < checked(360 - maxAngle) && transform.localEulerAngles.z > 180f)
+		if (transform.localEulerAngles.z < 360 - maxAngle && transform.localEulerAngles.z > 180f)
 		{
 			Vector3 rollAngles = transform.localEulerAngles;
-			rollAngles.z = checked(360 - maxAngle);
+			rollAngles.z = 360 - maxAngle;
 			transform.localEulerAngles = rollAngles;
 		}
 		if (playfield.localEulerAngles.x > maxAngle && playfield.localEulerAngles.x < 180f)
@@ -68,12 +68,12 @@ public class Control : MonoBehaviour
 		}
 		// The same negative-side clamp for the playfield pitch. The early return skips it when the
 		// pitch is in range.
-		if (!(playfield.localEulerAngles.x < checked(360 - maxAngle)) || !(playfield.localEulerAngles.x > 180f))
+		if (!(playfield.localEulerAngles.x < 360 - maxAngle) || !(playfield.localEulerAngles.x > 180f))
 		{
 			return;
 		}
 		Vector3 clampedPitch = playfield.localEulerAngles;
-		clampedPitch.x = checked(360 - maxAngle);
+		clampedPitch.x = 360 - maxAngle;
 		playfield.localEulerAngles = clampedPitch;
 	}
 

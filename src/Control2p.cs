@@ -41,10 +41,10 @@ public class Control2p : MonoBehaviour
 			rollAngles.z = maxAngle;
 			transform.localEulerAngles = rollAngles;
 		}
-		if (transform.localEulerAngles.z < checked(360 - maxAngle) && transform.localEulerAngles.z > 180f)
+		if (transform.localEulerAngles.z < 360 - maxAngle && transform.localEulerAngles.z > 180f)
 		{
 			Vector3 rollAngles = transform.localEulerAngles;
-			rollAngles.z = checked(360 - maxAngle);
+			rollAngles.z = 360 - maxAngle;
 			transform.localEulerAngles = rollAngles;
 		}
 		if (playfield.localEulerAngles.x > maxAngle && playfield.localEulerAngles.x < 180f)
@@ -55,12 +55,12 @@ public class Control2p : MonoBehaviour
 		}
 		// The negative pitch clamp; this early return runs when the pitch is already inside the
 		// limit.
-		if (!(playfield.localEulerAngles.x < checked(360 - maxAngle)) || !(playfield.localEulerAngles.x > 180f))
+		if (!(playfield.localEulerAngles.x < 360 - maxAngle) || !(playfield.localEulerAngles.x > 180f))
 		{
 			return;
 		}
 		Vector3 clampedPitch = playfield.localEulerAngles;
-		clampedPitch.x = checked(360 - maxAngle);
+		clampedPitch.x = 360 - maxAngle;
 		playfield.localEulerAngles = clampedPitch;
 	}
 

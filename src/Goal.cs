@@ -22,7 +22,7 @@ public class Goal : MonoBehaviour
 			return;
 		}
 		MainController mainController = (MainController)UnityEngine.Object.FindObjectOfType(typeof(MainController));
-		if ((bool)mainController)
+		if (mainController)
 		{
 			// This is sent every frame once finished, not just once.
 			mainController.SendMessage("OnGoalReached", winner);
@@ -31,7 +31,7 @@ public class Goal : MonoBehaviour
 		if (Input.GetKeyDown("space"))
 		{
 			UnityEngine.MonoBehaviour.print("Moving on...");
-			if ((bool)mainController)
+			if (mainController)
 			{
 				mainController.SendMessage("OnGoalEnterHit", winner);
 			}
@@ -57,16 +57,16 @@ public class Goal : MonoBehaviour
 			{
 				winner = 2;
 			}
-			if ((bool)firework)
+			if (firework)
 			{
 				UnityEngine.Object.Instantiate(firework, this.transform.position, this.transform.rotation);
 			}
-			if ((bool)audio)
+			if (audio)
 			{
 				audio.Play();
 			}
 			Timer timer = (Timer)UnityEngine.Object.FindObjectOfType(typeof(Timer));
-			if ((bool)timer)
+			if (timer)
 			{
 				// Tells the timer the maze is done, so the time stops as the goal is reached.
 				timer.SendMessage("OnMazeComplete");

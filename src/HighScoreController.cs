@@ -15,7 +15,7 @@ public class HighScoreController : MonoBehaviour
 
 	public GUIText initialsPrompt;
 
-	private object isHighScore;
+	private bool isHighScore;
 
 	private GUIAudio guiAudioController;
 
@@ -26,7 +26,7 @@ public class HighScoreController : MonoBehaviour
 		// call for the check below to see it.
 		mainController.SendMessage("GiveMeHighScorePos", this);
 		guiAudioController = (GUIAudio)UnityEngine.Object.FindObjectOfType(typeof(GUIAudio));
-		if (RuntimeServices.ToBool(isHighScore))
+		if (isHighScore)
 		{
 			guiAudioController.SendMessage("PlayGUINewHighScore");
 		}
@@ -34,7 +34,7 @@ public class HighScoreController : MonoBehaviour
 
 	public void Update()
 	{
-		if (!RuntimeServices.ToBool(isHighScore))
+		if (!isHighScore)
 		{
 			return;
 		}
@@ -42,7 +42,7 @@ public class HighScoreController : MonoBehaviour
 		// handled in order.
 		foreach (char character in Input.inputString)
 		{
-			if (character == "\b"[0])
+			if (character == '\b')
 			{
 				// Backspace on empty initials is ignored, with no sound.
 				if (initials.text.Length != 0)
@@ -52,7 +52,7 @@ public class HighScoreController : MonoBehaviour
 				}
 				continue;
 			}
-			if (character == "\n"[0])
+			if (character == '\n')
 			{
 				initials.material.color = Color.white;
 				// Empty initials are saved as "???".
@@ -72,7 +72,7 @@ public class HighScoreController : MonoBehaviour
 			{
 				continue;
 			}
-			initials.text = RuntimeServices.op_Addition(initials.text, (object)character);
+			initials.text = RuntimeServices.op_Addition(initials.text, character);
 			guiAudioController.SendMessage("PlayGUIKeypress");
 		}
 	}

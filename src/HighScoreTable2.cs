@@ -57,12 +57,12 @@ public class HighScoreTable2 : MonoBehaviour
 			timeGui = highScoreTable.FindChild(RuntimeServices.op_Addition("Time", i.ToString()));
 			// Rows without a matching TimeN or NameN child are skipped. Keys never written show
 			// 00:00.0 and an empty name.
-			if ((bool)timeGui)
+			if (timeGui)
 			{
 				timeGui.guiText.text = FormatTime(PlayerPrefs.GetFloat(RuntimeServices.op_Addition(prefKey, "_time")));
 			}
 			nameGui = highScoreTable.FindChild(RuntimeServices.op_Addition("Name", i.ToString()));
-			if ((bool)nameGui)
+			if (nameGui)
 			{
 				nameGui.guiText.text = PlayerPrefs.GetString(RuntimeServices.op_Addition(prefKey, "_name"));
 			}

@@ -25,7 +25,7 @@ public class TextMenuButton : MonoBehaviour
 	{
 		// If this button has its own AudioSource it plays the cancel sound; otherwise it plays the
 		// accept sound.
-		if ((bool)audio)
+		if (audio)
 		{
 			guiAudioController.SendMessage("PlayGUICancelButton");
 		}

@@ -24,7 +24,7 @@ public class TextMenuStringButton : MonoBehaviour
 	public void OnMouseDown()
 	{
 		// Having an AudioSource selects the cancel sound rather than the accept sound.
-		if ((bool)audio)
+		if (audio)
 		{
 			guiAudioController.SendMessage("PlayGUICancelButton");
 		}

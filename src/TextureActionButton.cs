@@ -28,7 +28,7 @@ public class TextureActionButton : MonoBehaviour
 	public void OnMouseDown()
 	{
 		// An AudioSource on the object chooses the cancel sound over the accept one.
-		if ((bool)audio)
+		if (audio)
 		{
 			guiAudioController.SendMessage("PlayGUICancelButton");
 		}

@@ -30,7 +30,7 @@ public class TextureMenuButton : MonoBehaviour
 	public void OnMouseDown()
 	{
 		// An AudioSource on this button marks it as a cancel button for the sound choice.
-		if ((bool)audio)
+		if (audio)
 		{
 			guiAudioController.SendMessage("PlayGUICancelButton");
 		}

@@ -51,10 +51,5 @@ namespace Boo.Lang.Runtime
 		{
 			return Convert.ToInt32(value);
 		}
-
-		public static bool ToBool(object value)
-		{
-			return value is bool flag ? flag : value != null;
-		}
 	}
 }
