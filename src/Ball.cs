@@ -99,10 +99,9 @@ public partial class Ball : MonoBehaviour
 	{
 		if (audio.clip == rollingSound)
 		{
-			float rollVolume = 0f;
 			// Example: an angular speed of 10 gives 10/20 = 0.5, clamped to 0..1, then times 3 =
 			// 1.5.
-			rollVolume = rigidbody.angularVelocity.magnitude / 20;
+			float rollVolume = rigidbody.angularVelocity.magnitude / 20;
 			if (audio)
 			{
 				audio.volume = Mathf.Clamp(rollVolume, 0f, 1f) * 3;

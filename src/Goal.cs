@@ -30,7 +30,7 @@ public class Goal : MonoBehaviour
 		// The space key moves on after the goal, passing the same winner.
 		if (Input.GetKeyDown("space"))
 		{
-			UnityEngine.MonoBehaviour.print("Moving on...");
+			print("Moving on...");
 			if (mainController)
 			{
 				mainController.SendMessage("OnGoalEnterHit", winner);

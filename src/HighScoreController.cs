@@ -87,7 +87,7 @@ public class HighScoreController : MonoBehaviour
 			continueButton.SetActiveRecursively(false);
 			initials.material.color = Color.red;
 			initials.text = "";
-			UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition("Your score is in slot ", position.ToString()));
+			print(RuntimeServices.op_Addition("Your score is in slot ", position.ToString()));
 		}
 		else
 		{
@@ -96,13 +96,13 @@ public class HighScoreController : MonoBehaviour
 			continueButton.SetActiveRecursively(true);
 			// "COM" fills the initials when the time did not place.
 			initials.text = "COM";
-			UnityEngine.MonoBehaviour.print("No High Score");
+			print("No High Score");
 		}
 	}
 
 	public void OnHereIsWhoWon(int player)
 	{
-		UnityEngine.MonoBehaviour.print(player);
+		print(player);
 		// Player 1 and 2 are two-player results. Any other value, including 0, gets the solo
 		// wording.
 		if (player == 1)
