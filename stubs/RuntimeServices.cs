@@ -42,14 +42,5 @@ namespace Boo.Lang.Runtime
 		{
 			return Convert.ToSingle(value);
 		}
-
-		/// <summary>
-		/// Converts through IConvertible, as the language's runtime does, so a fraction is rounded to
-		/// the nearest whole number, not dropped.
-		/// </summary>
-		public static int UnboxInt32(object value)
-		{
-			return Convert.ToInt32(value);
-		}
 	}
 }
